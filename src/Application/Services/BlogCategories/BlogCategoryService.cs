@@ -48,7 +48,7 @@ public class BlogCategoryService : IBlogCategoryService
     {
         var dynamic = title;
         var headers = GetHeaders(token);
-        var reply = await _blogCategoryGRPCServiceClient.GetItemByIdAsync(new DynamicModel { Message = dynamic }, headers);
+        var reply = await _blogCategoryGRPCServiceClient.GetItemByTitleAsync(new DynamicModel { Message = dynamic }, headers);
         return MappingHelper.Deserialize<ResponseDto<BlogCategoryDto>>(reply.Message);
 
     }

@@ -1,4 +1,4 @@
-using Pelrovio.VALTAZA.EndPoint.Application.Dtos.Provinces;
+using Pelrovio.VALTAZA.EndPoint.Application.Dtos.Loactions;
 using Pelrovio.Library.Application.Dto.Response;
 
 namespace Pelrovio.VALTAZA.EndPoint.Application.Services.Provinces;

@@ -1,0 +1,6 @@
+namespace Pelrovio.VALTAZA.EndPoint.Application.Dtos.BlogCategories;
+
+public class InsertBlogCategoryDto
+{
+    public string Title { get; set; } = string.Empty;
+}

@@ -1,0 +1,9 @@
+using Pelrovio.VALTAZA.EndPoint.Domain.Enumeration.Roles;
+
+namespace Pelrovio.VALTAZA.EndPoint.Application.Dtos.Roles;
+
+public class InsertRoleDto
+{
+    public string Name { get; set; } = string.Empty;
+    public List<AccessEnum> Accesses { get; set; } = new();
+}

@@ -1,0 +1,6 @@
+namespace Pelrovio.VALTAZA.EndPoint.Application.Dtos.Tokens;
+
+public class GenerateSSOKeyDto
+{
+    public Guid UserId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Pelrovio.VALTAZA.EndPoint.Application.Dtos.Tokens;
+
+public class RevokeTokenDto
+{
+    public string Token { get; set; } = string.Empty;
+}

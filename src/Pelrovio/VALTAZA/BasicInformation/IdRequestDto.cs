@@ -1,0 +1,6 @@
+namespace Pelrovio.VALTAZA.BasicInformation;
+
+public class IdRequestDto
+{
+    public int Id { get; set; }
+}
