@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Pelrovio.Library.Application.Dto.Pagination;
+using Pelrovio.Library.Application.Dto.Response;
 using Pelrovio.VALTAZA.EndPoint.Application.Dtos.Roles;
 using Pelrovio.VALTAZA.EndPoint.Application.Dtos.Tokens;
 using Pelrovio.VALTAZA.EndPoint.Application.Dtos.Users;
@@ -28,7 +29,7 @@ public class SignInTests(StubsFixture stubs)
             Roles = [new RoleDto { Id = Guid.NewGuid(), Name = "Editor", Accesses = [AccessEnum.EditNews] }],
         })).Data!;
 
-    private Task<Pelrovio.Library.Application.Dto.Response.ResponseDto<UserItemDto>> SignIn(string userName, string password) =>
+    private Task<ResponseDto<UserItemDto>> SignIn(string userName, string password) =>
         _users.ValidateUser(new ValidateUserDto { LoginType = LoginType.UserNameAndPassword, UserName = userName, Password = password });
 
     [Fact]
