@@ -37,8 +37,7 @@ namespace Pelrovio.VALTAZA.EndPoint.Application.Services.SocialMediaProfiles
             // DynamicModel.Message. A non-OK gRPC status is thrown as RpcException instead of
             // being returned in a ResponseDto.
             DynamicModel response = await _grpcClient.DeleteSocialMediaProfileAsync(new DynamicModel { Message = requestStr }, headers);
-            ResponseDto<bool> responseDto = MappingHelper.Deserialize<ResponseDto<bool>>(response.Message);
-            return responseDto;
+            return MappingHelper.Deserialize<ResponseDto<bool>>(response.Message);
         }
 
         public async Task<ResponseDto<SocialMediaProfilesDto>> GetItem(int id, string? token = null)
@@ -46,8 +45,7 @@ namespace Pelrovio.VALTAZA.EndPoint.Application.Services.SocialMediaProfiles
             string requestStr = MappingHelper.Serialize(new IdRequestDto { Id = id});
             var headers = GetHeaders(token);
             DynamicModel response = await _grpcClient.ReadSocialMediaProfileAsync(new DynamicModel { Message = requestStr }, headers);
-            ResponseDto<SocialMediaProfilesDto> responseDto = MappingHelper.Deserialize<ResponseDto<SocialMediaProfilesDto>>(response.Message);
-            return responseDto;
+            return MappingHelper.Deserialize<ResponseDto<SocialMediaProfilesDto>>(response.Message);
         }
 
         public async Task<PaginatedItemsDto<SocialMediaProfilesDto>> GetList(PaginationRequestDto<SocialMediaSearchDto> paginationRequestDto, string? token = null)
@@ -58,8 +56,7 @@ namespace Pelrovio.VALTAZA.EndPoint.Application.Services.SocialMediaProfiles
             // Unlike the other calls, the list reply is read as a bare PaginatedItemsDto with no
             // ResponseDto wrapper. The type here must match what the service writes, or
             // deserialization fails or loses fields.
-            PaginatedItemsDto<SocialMediaProfilesDto> responseDto = MappingHelper.Deserialize<PaginatedItemsDto<SocialMediaProfilesDto>>(response.Message);
-            return responseDto;
+            return MappingHelper.Deserialize<PaginatedItemsDto<SocialMediaProfilesDto>>(response.Message);
         }
 
         public async Task<ResponseDto<SocialMediaProfilesDto>> Insert(SocialMediaProfilesDto input, string? token = null)
@@ -67,8 +64,7 @@ namespace Pelrovio.VALTAZA.EndPoint.Application.Services.SocialMediaProfiles
             string requestStr = MappingHelper.Serialize(input);
             var headers = GetHeaders(token);
             DynamicModel response = await _grpcClient.CreateSocialMediaProfileAsync(new DynamicModel { Message = requestStr }, headers);
-            ResponseDto<SocialMediaProfilesDto> responseDto = MappingHelper.Deserialize<ResponseDto<SocialMediaProfilesDto>>(response.Message);
-            return responseDto;
+            return MappingHelper.Deserialize<ResponseDto<SocialMediaProfilesDto>>(response.Message);
         }
 
         public async Task<ResponseDto<SocialMediaProfilesDto>> Update(SocialMediaProfilesDto input, string? token = null)
@@ -76,8 +72,7 @@ namespace Pelrovio.VALTAZA.EndPoint.Application.Services.SocialMediaProfiles
             string requestStr = MappingHelper.Serialize(input);
             var headers = GetHeaders(token);
             DynamicModel response = await _grpcClient.UpdateSocialMediaProfileAsync(new DynamicModel { Message = requestStr }, headers);
-            ResponseDto<SocialMediaProfilesDto> responseDto = MappingHelper.Deserialize<ResponseDto<SocialMediaProfilesDto>>(response.Message);
-            return responseDto;
+            return MappingHelper.Deserialize<ResponseDto<SocialMediaProfilesDto>>(response.Message);
         }
 
         private Metadata GetHeaders(string? token)
