@@ -1,18 +1,19 @@
 // Stand-in for the remote API service: BlogGRPCService and BlogCategoryGRPCService.
+using System.Text.Json;
 using System.Text.Json.Nodes;
 using Grpc.Core;
 using Pelrovio.VALTAZA.API;
+using Pelrovio.VALTAZA.EndPoint.Domain.Enumeration.Blogs;
 
 namespace Stubs;
 
 public class BlogStub : BlogGRPCService.BlogGRPCServiceBase
 {
-    // Sorted in BlogSortEnum's order; PublishStatus 1 is Published.
-    private static readonly Store Blogs = new(["Title", "PublishDate", "UpdateDate"], blog =>
+    private static readonly Store Blogs = new(Enum.GetNames<BlogSortEnum>(), blog =>
     {
-        blog["PublishStatus"] ??= 0;
+        blog["PublishStatus"] ??= (int)BlogPublishStatusEnum.Waiting;
         blog["UpdateDate"] = DateTime.UtcNow;
-        if (blog["PublishStatus"]!.GetValue<int>() == 1)
+        if (blog["PublishStatus"].Deserialize<BlogPublishStatusEnum>() == BlogPublishStatusEnum.Published)
             blog["PublishDate"] ??= DateTime.UtcNow;
     });
 

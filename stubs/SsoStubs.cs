@@ -9,14 +9,15 @@ using System.Text.Json.Nodes;
 using Grpc.Core;
 using Microsoft.IdentityModel.JsonWebTokens;
 using Microsoft.IdentityModel.Tokens;
+using Pelrovio.VALTAZA.EndPoint.Domain.Enumeration.OTP;
+using Pelrovio.VALTAZA.EndPoint.Domain.Enumeration.Users;
 using Pelrovio.VALTAZA.SSO;
 
 namespace Stubs;
 
 public class UserStub(IConfiguration configuration, ILogger<UserStub> logger) : UserGRPCService.UserGRPCServiceBase
 {
-    // Sorted in UserSortEnum's order.
-    internal static readonly Store Users = new(["Name", "UserName", "Email"]);
+    internal static readonly Store Users = new(Enum.GetNames<UserSortEnum>());
     private static readonly ConcurrentDictionary<string, string?> Passwords = new();
     // The last one-time code sent to each phone number, standing in for the SMS gateway.
     public static readonly ConcurrentDictionary<string, string> Outbox = new();
@@ -45,11 +46,10 @@ public class UserStub(IConfiguration configuration, ILogger<UserStub> logger) : 
     public override Task<DynamicModel> ValidateUser(DynamicModel request, ServerCallContext context)
     {
         var login = Store.Parse(request.Message);
-        // LoginType: 1 UserNameAndPassword, 2 OTP, 3 Combine.
-        var type = login["LoginType"]!.GetValue<int>();
-        var user = Users.Items.Values.FirstOrDefault(user => type is >= 1 and <= 3
-            && (type == 2 || Same(user["UserName"]?.ToString(), login["UserName"]) && Same(Passwords.GetValueOrDefault(user["Id"]!.ToString()), login["Password"]))
-            && (type == 1 || Same(user["PhoneNumber"]?.ToString(), login["PhoneNumber"]) && CodeMatches(login)));
+        var type = login["LoginType"].Deserialize<LoginType>();
+        var user = Users.Items.Values.FirstOrDefault(user => Enum.IsDefined(type)
+            && (type == LoginType.OTP || Same(user["UserName"]?.ToString(), login["UserName"]) && Same(Passwords.GetValueOrDefault(user["Id"]!.ToString()), login["Password"]))
+            && (type == LoginType.UserNameAndPassword || Same(user["PhoneNumber"]?.ToString(), login["PhoneNumber"]) && CodeMatches(login)));
         if (user == null)
             return Reply(Store.Response(error: "Wrong user name, password or code"));
         return Reply(user["IsActive"]!.GetValue<bool>() ? Store.Response(user) : Store.Response(error: "User is disabled"));
@@ -60,9 +60,8 @@ public class UserStub(IConfiguration configuration, ILogger<UserStub> logger) : 
         var otp = Store.Parse(request.Message);
         var phoneNumber = otp["PhoneNumber"]!.ToString();
         var registered = Users.Find("PhoneNumber", phoneNumber) != null;
-        // RegistrationCheckType: 1 UserMustRegister, 2 UserMustNotRegister, 3 NotImportant.
-        var check = otp["RegistrationCheckType"]!.GetValue<int>();
-        if (check == 1 && !registered || check == 2 && registered)
+        var check = otp["RegistrationCheckType"].Deserialize<RegistrationCheckTypeEnum>();
+        if (check == RegistrationCheckTypeEnum.UserMustRegister && !registered || check == RegistrationCheckTypeEnum.UserMustNotRegister && registered)
             return Reply(Store.Response(error: registered ? "Phone number is already registered" : "Phone number is not registered"));
         var code = RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
         Outbox[phoneNumber] = code;

@@ -1,3 +1,5 @@
+extern alias stubs;
+
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
@@ -11,7 +13,7 @@ using Pelrovio.VALTAZA.EndPoint.Application.Services.Users;
 using Pelrovio.VALTAZA.EndPoint.Domain.Enumeration.OTP;
 using Pelrovio.VALTAZA.EndPoint.Domain.Enumeration.Roles;
 using Pelrovio.VALTAZA.EndPoint.Domain.Enumeration.Users;
-using Stubs;
+using stubs::Stubs;
 
 namespace Tests;
 

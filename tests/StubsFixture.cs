@@ -1,7 +1,9 @@
+extern alias stubs;
+
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
-using Stubs;
+using stubs::Stubs;
 
 namespace Tests;
 
